@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class VehicleMenuManagerOffRoad : MonoBehaviour
+{
+    public MainMenuManager menuManger;
+}

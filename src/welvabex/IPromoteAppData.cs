@@ -1,0 +1,14 @@
+namespace welvabex
+{
+    /// <summary>
+    /// A promoted app fetched by LyGames.fetchPromoteAppData.
+    /// </summary>
+    public interface IPromoteAppData
+    {
+        string getTitle();
+        string getDesc();
+        string getPosition();
+        string getIconUrl();
+        bool open();
+    }
+}
