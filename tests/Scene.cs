@@ -20,3 +20,22 @@ static class Scene
         return new GameObject(name).AddComponent<T>();
     }
 }
+
+/// <summary>
+/// The native SDK stand-in's own calls, which the game never makes.
+/// </summary>
+static class StandIn
+{
+    [System.Runtime.InteropServices.DllImport("welvabex")]
+    static extern void Welvabex_StandIn_lastAdCall(System.Text.StringBuilder buffer, int size);
+
+    [System.Runtime.InteropServices.DllImport("welvabex")]
+    public static extern void Welvabex_StandIn_raise(string eventName);
+
+    public static string LastAdCall()
+    {
+        var buffer = new System.Text.StringBuilder(256);
+        Welvabex_StandIn_lastAdCall(buffer, 256);
+        return buffer.ToString();
+    }
+}
