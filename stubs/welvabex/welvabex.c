@@ -189,21 +189,25 @@ static const char *promotedPosition(int id)
 void Welvabex_Games_getPromoteAppPosition(int id, char *buffer, int size)
 {
     snprintf(buffer, size, "%s", promotedPosition(id));
+    SAY("Games.getPromoteAppPosition(%d) -> %s", id, buffer);
 }
 
 void Welvabex_Games_getPromoteAppTitle(int id, char *buffer, int size)
 {
     snprintf(buffer, size, "Game for %s", promotedPosition(id));
+    SAY("Games.getPromoteAppTitle(%d) -> %s", id, buffer);
 }
 
 void Welvabex_Games_getPromoteAppDesc(int id, char *buffer, int size)
 {
     snprintf(buffer, size, "A game promoted at %s", promotedPosition(id));
+    SAY("Games.getPromoteAppDesc(%d) -> %s", id, buffer);
 }
 
 void Welvabex_Games_getPromoteAppIconUrl(int id, char *buffer, int size)
 {
     snprintf(buffer, size, "icons/%s.png", promotedPosition(id));
+    SAY("Games.getPromoteAppIconUrl(%d) -> %s", id, buffer);
 }
 
 int Welvabex_Games_openPromoteApp(int id)
@@ -220,20 +224,25 @@ static int mask(int random)
     return (int)((unsigned)random * 2654435761u);
 }
 
-int Welvabex_EntryptInt_computeHash(int encryptInt, int random)
+static int hashOf(int encryptInt, int random)
 {
     unsigned hash = 2166136261u;
     hash = (hash ^ (unsigned)encryptInt) * 16777619u;
     hash = (hash ^ (unsigned)random) * 16777619u;
-    SAY("EntryptInt.computeHash");
     return (int)hash;
+}
+
+int Welvabex_EntryptInt_computeHash(int encryptInt, int random)
+{
+    SAY("EntryptInt.computeHash");
+    return hashOf(encryptInt, random);
 }
 
 void Welvabex_EntryptInt_encryptValue(int value, int random, int *encryptInt, int *hash)
 {
     SAY("EntryptInt.encryptValue");
     *encryptInt = value ^ mask(random);
-    *hash = Welvabex_EntryptInt_computeHash(*encryptInt, random);
+    *hash = hashOf(*encryptInt, random);
 }
 
 void Welvabex_EntryptInt_decryptValue(int encryptInt, int random, int hash, int *value)
@@ -245,5 +254,5 @@ void Welvabex_EntryptInt_decryptValue(int encryptInt, int random, int hash, int 
 int Welvabex_EntryptInt_verify(int encryptInt, int random, int hash)
 {
     SAY("EntryptInt.verify");
-    return Welvabex_EntryptInt_computeHash(encryptInt, random) == hash;
+    return hashOf(encryptInt, random) == hash;
 }
