@@ -210,7 +210,7 @@ public class YAdsController : MonoBehaviour
     IEnumerator GetOpen()
     {
         string url = "http://gameapi.example/ChinaMoreGame/getAdPercent.htm?gameId="+ GameID+"&channel="+ChannelID;
-        WWW data = new WWW(url);
+        using WWW data = new WWW(url);
         yield return data;
         // After yielding on the request it is already done, so this loop is normally skipped.
         while (!data.isDone)
@@ -264,9 +264,9 @@ public class YAdsController : MonoBehaviour
 
     public static bool Rate(int rate)
     {
-        // Range(0, 100) yields 0 to 99, so a rate of 100 always passes, 0 passes one time in 100,
-        // and a negative rate never passes.
-        return rate >= UnityEngine.Random.Range(0, 100);
+        // Range(0, 100) yields 0 to 99, so a rate of 100 always passes, a rate of n passes n
+        // times in 100, and 0 or less never passes.
+        return rate > UnityEngine.Random.Range(0, 100);
     }
 
 

@@ -64,6 +64,13 @@ public class WelvabexTests
         Assert.Equal(0, ranOn);
         Host.Frame();
         Assert.Equal(Thread.CurrentThread.ManagedThreadId, ranOn);
+
+        ranOn = 0;
+        Task.Run(() => LyThread.post(() => throw new System.InvalidOperationException("posted action fails"))).Wait();
+        Host.Frame();
+        Task.Run(() => LyThread.post(() => ranOn = Thread.CurrentThread.ManagedThreadId)).Wait();
+        Host.Frame();
+        Assert.Equal(Thread.CurrentThread.ManagedThreadId, ranOn);
     }
 
     [Fact]

@@ -20,10 +20,11 @@ namespace welvabex
         {
             if (s_onSplashScreenFinishListener != null)
             {
-                // One-shot: the listener is cleared after it runs, so a second native call does
-                // nothing.
-                s_onSplashScreenFinishListener();
+                // One-shot: the listener is cleared before it runs, so a second native call does
+                // nothing and a listener set from inside it is kept.
+                var listener = s_onSplashScreenFinishListener;
                 s_onSplashScreenFinishListener = null;
+                listener();
             }
         }
 
@@ -73,10 +74,11 @@ namespace welvabex
         {
             if (s_openExitGameCallback != null)
             {
-                // The listener is invoked before it is cleared, so a new openExitGame call made
-                // from inside it is undone by the clear.
-                s_openExitGameCallback(isConfirmExit);
+                // The listener is cleared before it is invoked, so a new openExitGame call made
+                // from inside it is kept.
+                var callback = s_openExitGameCallback;
                 s_openExitGameCallback = null;
+                callback(isConfirmExit);
             }
         }
 

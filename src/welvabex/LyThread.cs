@@ -75,10 +75,15 @@ namespace welvabex {
                     msgQueue = new List<System.Action>();
                     queueMutex.ReleaseMutex();
 
-                    // An exception in one action skips the rest of this batch, since the list has
-                    // already been detached.
+                    // An exception in one action is logged, so the rest of the batch and the
+                    // dispatch coroutine keep running.
                     foreach (var action in useList) {
-                        action();
+                        try {
+                            action();
+                        }
+                        catch (System.Exception e) {
+                            Debug.LogError(e);
+                        }
                     }
                 }
             }

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net.Http;
 using System.Text.Json;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -100,20 +101,24 @@ namespace UnityEngine
     }
 
     /// <summary>A real HTTP GET through HttpClient, which honours http_proxy.</summary>
-    public class WWW
+    public class WWW : IDisposable
     {
         readonly Task<string> request;
+        readonly CancellationTokenSource abort = new CancellationTokenSource();
 
         public WWW(string url)
         {
-            request = Get(url);
+            request = Get(url, abort.Token);
         }
 
-        static async Task<string> Get(string url)
+        static async Task<string> Get(string url, CancellationToken token)
         {
             using (var client = new HttpClient())
-                return await client.GetStringAsync(url);
+                return await client.GetStringAsync(url, token);
         }
+
+        /// <summary>Aborts the request if it is still running.</summary>
+        public void Dispose() => abort.Cancel();
 
         public bool isDone => request.IsCompleted;
         public string text => request.IsCompletedSuccessfully ? request.Result : "";
