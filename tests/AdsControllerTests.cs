@@ -126,6 +126,7 @@ public class AdsControllerTests
     {
         var output = new StringWriter();
         var errors = new StringWriter();
+        var (standardOutput, standardError) = (Console.Out, Console.Error);
         Console.SetOut(output);
         Console.SetError(errors);
         try
@@ -136,8 +137,8 @@ public class AdsControllerTests
         }
         finally
         {
-            Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
-            Console.SetError(new StreamWriter(Console.OpenStandardError()) { AutoFlush = true });
+            Console.SetOut(standardOutput);
+            Console.SetError(standardError);
         }
         Assert.Contains("com.yy.yy.UnityActivity.ShowToast(hello)", output.ToString());
         Assert.Contains("currentActivity.isShowAdButton()", output.ToString());
