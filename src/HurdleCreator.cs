@@ -8,6 +8,6 @@ public class HurdleCreator : MonoBehaviour
     void Start()
     {
         // Spawns one vehicle at this spawner's position and rotation, once.
-        GameObject tempbarrier = Instantiate(eneyVehicle, transform.position, transform.rotation);
+        Instantiate(eneyVehicle, transform.position, transform.rotation);
     }
 }

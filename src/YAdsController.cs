@@ -163,8 +163,8 @@ public class YAdsController : MonoBehaviour
                 if (isReward)
                 {
                     // Range with ints excludes the upper bound, so the reward is 400 to 599 gold.
-                    int dif = UnityEngine.Random.Range(400, 600);
-                    PlayerDataController.Instance.playerData.PlayerGold += dif;
+                    int rewardGold = UnityEngine.Random.Range(400, 600);
+                    PlayerDataController.Instance.playerData.PlayerGold += rewardGold;
                     PlayerDataController.Instance.Save();
                     MainMenuManager.Instance.RefreshData();
                 }
@@ -233,12 +233,12 @@ public class YAdsController : MonoBehaviour
             // Expects at least five comma-separated integers in fixed order: insert, video,
             // banner, reward insert, reward video. A shorter or non-numeric reply throws and
             // leaves the rates as they were.
-            string[] hue = data.text.Split(',');
-            insertRate = int.Parse(hue[0]);
-            videoRate = int.Parse(hue[1]);
-            bannerRate = int.Parse(hue[2]);
-            rewardInsertRate = int.Parse(hue[3]);
-            rewardVideoRate = int.Parse(hue[4]);
+            string[] rates = data.text.Split(',');
+            insertRate = int.Parse(rates[0]);
+            videoRate = int.Parse(rates[1]);
+            bannerRate = int.Parse(rates[2]);
+            rewardInsertRate = int.Parse(rates[3]);
+            rewardVideoRate = int.Parse(rates[4]);
         }
         bannerIsShow = false;
         // Back-dates bannerTime by bannerRate seconds, so a rate of 30 at startup time 10 gives
@@ -278,8 +278,8 @@ public class YAdsController : MonoBehaviour
         if (msg.Contains("REWARD_VIDEO") && msg.Contains("success"))
         {
             Debug.Log("激励视频成功");
-            int dif = UnityEngine.Random.Range(400, 600);
-            PlayerDataController.Instance.playerData.PlayerGold += dif;
+            int rewardGold = UnityEngine.Random.Range(400, 600);
+            PlayerDataController.Instance.playerData.PlayerGold += rewardGold;
             PlayerDataController.Instance.Save();
             // Requires a VehicleMenuManagerOffRoad on this same GameObject to refresh the menu.
             transform.GetComponent<VehicleMenuManagerOffRoad>().menuManger.RefreshData();
