@@ -167,8 +167,7 @@ namespace welvabex
 			float right = 0;
 			float bottom = 0;
 			LyGames_c.Welvabex_Games_getSafeInsets(ref left, ref top, ref right, ref bottom);
-			var rect = new Rect(left, top, right, bottom);
-			return rect;
+			return new Rect(left, top, right, bottom);
 		}
 
         public static void onSplashScreenFinish(OnSplashScreenFinishListener onSplashScreenFinishListener)

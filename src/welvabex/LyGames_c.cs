@@ -22,7 +22,7 @@ namespace welvabex
 		/// which keeps them from being collected while native code holds them.
 		/// </summary>
 		[DllImport(LyUtils.WELVABEX_LIB)]
-		internal static extern void Welvabex_Games_onSplashScreenFinish(OnSplashScreenFinishListener onRemoveSplashScreenFinishListener);
+		internal static extern void Welvabex_Games_onSplashScreenFinish(OnSplashScreenFinishListener onSplashScreenFinishListener);
 
 		[DllImport(LyUtils.WELVABEX_LIB)]
 		internal static extern void Welvabex_Games_setOnBecameForegroundListener(OnBecameForegroundListener onBecameForegroundListener);
@@ -40,7 +40,7 @@ namespace welvabex
 		internal static extern bool Welvabex_Games_isExitGame();
 
 		[DllImport(LyUtils.WELVABEX_LIB)]
-		internal static extern void Welvabex_Games_openExitGame(OpenExitGameCallback isConfirmExit);
+		internal static extern void Welvabex_Games_openExitGame(OpenExitGameCallback openExitGameCallback);
 
 		[DllImport(LyUtils.WELVABEX_LIB)]
 		internal static extern bool Welvabex_Games_isBadWord(string text);
@@ -73,7 +73,7 @@ namespace welvabex
 		internal static extern int Welvabex_Games_fetchPromoteAppData(string position);
 
 		[DllImport(LyUtils.WELVABEX_LIB)]
-		internal static extern void Welvabex_Games_getPromoteAppPosition(int id, StringBuilder url, int size);
+		internal static extern void Welvabex_Games_getPromoteAppPosition(int id, StringBuilder position, int size);
 
 		[DllImport(LyUtils.WELVABEX_LIB)]
 		internal static extern void Welvabex_Games_getPromoteAppTitle(int id, StringBuilder title, int size);

@@ -10,7 +10,7 @@ namespace welvabex
     public class LyUtils
     {
         /// <summary>
-        /// Library name resolved by DllImport in every *_c class, so renaming it affects all
+        /// Library name resolved by every DllImport of the binding, so renaming it affects all
         /// bindings at once.
         /// </summary>
         public const string WELVABEX_LIB = "welvabex";

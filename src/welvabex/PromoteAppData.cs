@@ -34,9 +34,9 @@ namespace welvabex
 
         public string getPosition()
         {
-            StringBuilder url = new StringBuilder(256);
-            LyGames_c.Welvabex_Games_getPromoteAppPosition(id, url, 256);
-            return url.ToString();
+            StringBuilder position = new StringBuilder(256);
+            LyGames_c.Welvabex_Games_getPromoteAppPosition(id, position, 256);
+            return position.ToString();
         }
 
         public string getIconUrl()

@@ -9,16 +9,16 @@ namespace welvabex
     internal class CMap_c
     {
 
-        [DllImport("welvabex",
+        [DllImport(LyUtils.WELVABEX_LIB,
             EntryPoint = "welvabex_cmap_init_str_str")]
         internal static extern IntPtr welvabex_cmap_init_str_str();
 
 
-        [DllImport("welvabex",
+        [DllImport(LyUtils.WELVABEX_LIB,
             EntryPoint = "welvabex_cmap_setValue_str_str")]
         internal static extern void welvabex_cmap_setValue_str_str(IntPtr cmap, string key, string value);
 
-        [DllImport("welvabex",
+        [DllImport(LyUtils.WELVABEX_LIB,
             EntryPoint = "welvabex_cmap_cleanup")]
         internal static extern void welvabex_cmap_cleanup(IntPtr cmap);
     }
@@ -28,16 +28,16 @@ namespace welvabex
     /// </summary>
     public struct EntryptInt
     {
-        [DllImport("welvabex",
+        [DllImport(LyUtils.WELVABEX_LIB,
             EntryPoint = "Welvabex_EntryptInt_encryptValue")]
         internal static extern void Welvabex_EntryptInt_encryptValue(int value, int random, ref int encryptInt, ref int hash);
-        [DllImport("welvabex",
+        [DllImport(LyUtils.WELVABEX_LIB,
             EntryPoint = "Welvabex_EntryptInt_decryptValue")]
         internal static extern void Welvabex_EntryptInt_decryptValue(int encryptInt, int random, int hash, ref int value);
-        [DllImport("welvabex",
+        [DllImport(LyUtils.WELVABEX_LIB,
             EntryPoint = "Welvabex_EntryptInt_computeHash")]
         internal static extern int Welvabex_EntryptInt_computeHash(int encryptInt, int random);
-        [DllImport("welvabex",
+        [DllImport(LyUtils.WELVABEX_LIB,
             EntryPoint = "Welvabex_EntryptInt_verify")]
         internal static extern bool Welvabex_EntryptInt_verify(int encryptInt, int random, int hash);
         private int mRandom;
@@ -218,7 +218,7 @@ namespace welvabex
 
         public bool Equals(EntryptInt b)
         {
-            return v == (int)b;
+            return v == b.v;
         }
 
         /// <summary>
