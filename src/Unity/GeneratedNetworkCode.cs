@@ -1,6 +1,5 @@
 namespace Unity
 {
-    [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto, CharSet = System.Runtime.InteropServices.CharSet.Auto)]
     public class GeneratedNetworkCode
     {
         // ReadStruct SyncListVehicleTransform: RCC_UNetNetwork.SyncListVehicleTransform
@@ -75,7 +74,7 @@ namespace Unity
             if (length == 0)
                 return new System.Single[0];
             var value = new System.Single[length];
-            for (int i = 0; i < (int)length; i++)
+            for (int i = 0; i < length; i++)
                 value[i] = reader.ReadSingle();
             return value;
         }
@@ -255,22 +254,6 @@ namespace Unity
             return value;
         }
 
-        // WriteArray SingleArray: System.Single[]
-        public static void WriteSingleArray(UnityEngine.Networking.NetworkWriter writer, System.Single[] value)
-        {
-            // Behaves like _WriteArraySingle_None: null is written as zero length, and lengths
-            // above 65535 wrap the prefix.
-            if (value == null)
-            {
-                writer.Write((ushort)0);
-                return;
-            }
-            ushort count = (ushort)value.Length;
-            writer.Write(count);
-            for (ushort i = 0; i < value.Length; i++)
-                writer.Write(value[i]);
-        }
-
         // WriteStruct VehicleConfigurations: RCC_UNetNetwork.VehicleConfigurations
         public static void _WriteVehicleConfigurations_RCC_UNetNetwork(UnityEngine.Networking.NetworkWriter writer, RCC_UNetNetwork.VehicleConfigurations value)
         {
@@ -283,7 +266,7 @@ namespace Unity
             writer.Write(value.fuelInput);
             writer.Write(value.engineRunning);
             // Encoded with the same ushort-prefixed layout that _ReadArraySingle_None expects.
-            WriteSingleArray(writer, value.cambers);
+            _WriteArraySingle_None(writer, value.cambers);
             writer.Write(value.applyEngineTorqueToExtraRearWheelColliders);
             writer.Write((int)value.wheelTypeChoise);
             writer.Write(value.biasedWheelTorque);
